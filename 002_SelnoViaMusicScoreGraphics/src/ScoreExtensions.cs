@@ -1,0 +1,67 @@
+namespace SelnoVia.Music.ScoreGraphics {
+  public static class VoiceExtensions {
+
+    #region Private members (Voice)
+    private static char[] ToneChars = "cdefgab".ToCharArray();
+
+    private static double NoteNode(Song.Voice thisVoice, Guido.ManagedNoteFactory mnFactory, Song.Note note, double lastDuration) {
+      int o = note.Octave;
+      string n = note.Name;
+
+      //get mod key
+      if (thisVoice.ToneKeys != null) {
+        if (n.Length == 1 && thisVoice.ToneKeys.ContainsKey(n)) //1 length note: e 
+          n += thisVoice.ToneKeys[n];
+        if (n.Length == 2) {
+          // A two-character name is a tone letter plus an accidental; a one-character name was
+          // given the key's accidental just above.
+          char acessory = n.ToCharArray()[1];
+          // Only '<' or '>' suffixes get the key accidental inserted after the letter, e.g. "f<"
+          // with key "#" becomes "f#<".
+          if (acessory == '<' || acessory == '>') {
+            char[] mofs = n.ToCharArray();
+            if (thisVoice.ToneKeys.ContainsKey(mofs[0].ToString())) {
+              n = n.Insert(1, thisVoice.ToneKeys[mofs[0].ToString()]);
+            }
+          }
+        }
+      }
+      mnFactory.AddEvent(n, o, note.DurationNumerator, note.DurationDenominator);
+      // The duration passed in is not used; the caller gets the note's own following value.
+      return note.NextNoteAfterValue;
+    }
+
+
+    #endregion
+
+  }
+
+  public static class SongExtensions {
+    public static Guido.ManagedNoteFactory PrepareScores(this Song.Song thisSong, string fontFile) {
+      Guido.ManagedNoteFactory mnFactory = new Guido.ManagedNoteFactory(fontFile);
+
+      // Every voice must be added between BeginRender and EndRender so the whole song forms one
+      // rendering.
+      mnFactory.BeginRender();
+      foreach (Song.Voice tVoice in thisSong) {
+        tVoice.PrepareScore(mnFactory);
+      }
+      mnFactory.EndRender();
+      return mnFactory;
+    }
+
+
+    public static Guido.ManagedNoteFactory PrepareScores(this Song.Song thisSong) {
+      Guido.ManagedNoteFactory mnFactory = new Guido.ManagedNoteFactory();
+
+      mnFactory.BeginRender();
+      foreach (Song.Voice tVoice in thisSong) {
+        tVoice.PrepareScore(mnFactory);
+      }
+      mnFactory.EndRender();
+      return mnFactory;
+    }
+
+
+  }
+}
