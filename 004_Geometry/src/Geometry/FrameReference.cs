@@ -75,10 +75,11 @@ namespace Geometry
 					{
 						//.. -> parent
 						
+						// Leaving a frame takes its own location back off the offset. ".." from a
+						// frame with no parent leaves currentRef null and throws
+						// NullReferenceException on the next step.
+						localeOffset -= currentRef._ReferenceLocation;
 						currentRef = currentRef._ParentReference;
-						// ".." from a frame with no parent leaves currentRef null and throws
-						// NullReferenceException here.
-						localeOffset = currentRef._ReferenceLocation - localeOffset;
 					}
 					else
 					if(vertexPath[i] == ".")

@@ -259,7 +259,8 @@ namespace Instruments
 
         private bool UnProject(Vector3d w, Matrix4d modelMatrix, Matrix4d projMatrix, Int32[]viewport, out Vector3d result)
         {
-            var m = Matrix4d.Mult(projMatrix, modelMatrix);
+            // OpenTK multiplies row vectors, so a point goes through the model matrix first.
+            var m = Matrix4d.Mult(modelMatrix, projMatrix);
             var inverseM = Matrix4d.Invert(m);
             Vector4d norm = new Vector4d(w);
 
@@ -287,8 +288,7 @@ namespace Instruments
                 return false;
             }
 
-            double rW = Math.Abs(r.W);
-            result = new Vector3d(r.X * rW, r.Y * rW, r.Z * rW);
+            result = new Vector3d(r.X / r.W, r.Y / r.W, r.Z / r.W);
 
             return true;
         }
@@ -334,12 +334,12 @@ namespace Instruments
             // Uses the depth read under the mouse, so this is the world point on the drawn
             // surface.
             Vector3d firstPoint = new Vector3d();
-            Glu.UnProject(new Vector3d
+            UnProject(new Vector3d
              {
                  X = winX,
                  Y = winY,
                  Z = winZ
-             }, ModelViewCameraMatrix, projectiveMatrix, viewport, ref firstPoint);
+             }, ModelViewCameraMatrix, projectiveMatrix, viewport, out firstPoint);
             
             // Window depths 0 and 1 unproject to the near and far planes, which gives the pick ray
             // through the mouse.
@@ -348,10 +348,10 @@ namespace Instruments
 
             Vector3d secondGLMtCoord = new Vector3d();
             Vector3d thirdGLMtCoord = new Vector3d();
-            Glu.UnProject(secondPoint, this.ModelViewCameraMatrix, projectiveMatrix, viewport,
-                          ref secondGLMtCoord);
-            Glu.UnProject(thirdPoint, this.ModelViewCameraMatrix, projectiveMatrix, viewport,
-                          ref thirdGLMtCoord);
+            UnProject(secondPoint, this.ModelViewCameraMatrix, projectiveMatrix, viewport,
+                          out secondGLMtCoord);
+            UnProject(thirdPoint, this.ModelViewCameraMatrix, projectiveMatrix, viewport,
+                          out thirdGLMtCoord);
 
             var u1 = secondGLMtCoord;
             var u2 = thirdGLMtCoord;

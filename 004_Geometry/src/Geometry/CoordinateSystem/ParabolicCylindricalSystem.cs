@@ -17,7 +17,9 @@ namespace Geometry.CoordinateSystem
         /// <returns></returns>
         public double x1(double x, double y, double z)
         {
-            throw new NotImplementedException();
+            // The inverse of x and y: (4, 3, z) gives X1 = √(5 + 4) = 3.
+            double result = Math.Sqrt(Math.Sqrt(x * x + y * y) + x);
+            return result;
         }
 
         /// <summary>
@@ -29,7 +31,9 @@ namespace Geometry.CoordinateSystem
         /// <returns></returns>
         public double x2(double x, double y, double z)
         {
-            throw new NotImplementedException();
+            // X2 takes the sign of y, so that X1 · X2 = y: (4, 3, z) gives X2 = √(5 − 4) = 1.
+            double result = Math.Sqrt(Math.Sqrt(x * x + y * y) - x);
+            return y < 0 ? -result : result;
         }
 
         /// <summary>
@@ -41,7 +45,8 @@ namespace Geometry.CoordinateSystem
         /// <returns></returns>
         public double x3(double x, double y, double z)
         {
-            throw new NotImplementedException();
+            double result = z;
+            return result;
         }
 
         /// <summary>
