@@ -34,6 +34,26 @@ namespace SelnoVia.Music.ScoreGraphics {
 
     #endregion
 
+    /// <summary>
+    /// Writes the voice into the factory's music: each note, a chord's notes between BeginChord
+    /// and EndChord.
+    /// </summary>
+    public static void PrepareScore(this Song.Voice thisVoice, Guido.ManagedNoteFactory mnFactory) {
+      double lastDuration = 0;
+      mnFactory.BeginVoice();
+      foreach (Song.IVoiceNote item in thisVoice.AllNotes) {
+        if (item is Song.Chord chord) {
+          mnFactory.BeginChord();
+          foreach (Song.Note note in chord)
+            lastDuration = NoteNode(thisVoice, mnFactory, note, lastDuration);
+          mnFactory.EndChord();
+        } else {
+          lastDuration = NoteNode(thisVoice, mnFactory, (Song.Note)item, lastDuration);
+        }
+      }
+      mnFactory.EndVoice();
+    }
+
   }
 
   public static class SongExtensions {

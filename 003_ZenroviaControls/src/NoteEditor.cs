@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelnoVia.Music;
 using SelnoVia.Music.Guido;
+using SelnoVia.Music.ScoreGraphics;
 using SelnoVia.Music.Song;
 using SelnoVia.TickEvents;
 
@@ -1053,7 +1054,9 @@ namespace ZenroviaControls
 		{
 			if (ProgramSong != null)
 			{
-				ManagedNoteFactory managedNoteFactory = (CurrentScore = ProgramSong.PrepareScores());
+				// The score shown stays prepared for paging; the one it replaces is disposed below.
+				ManagedNoteFactory managedNoteFactory = CurrentScore;
+				CurrentScore = ProgramSong.PrepareScores();
 				try
 				{
 					// Finds the time span to highlight. The start is the sum of the durations of
