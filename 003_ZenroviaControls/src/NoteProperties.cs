@@ -53,7 +53,8 @@ namespace ZenroviaControls
                 string num = value.Split('/')[0];
                 string den = value.Split('/')[1];
 
-                if (den=="4")
+                // Quarters other than 4/4, 2/4 and 1/4 (3/4, say) are Custom, like any other fraction.
+                if (den=="4" && (num == "4" || num == "2" || num == "1"))
                 {
                     if (num == "4")
                     {
