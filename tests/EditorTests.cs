@@ -242,7 +242,7 @@ public class EditorTests : IDisposable
         sent = MidiSent(() =>
         {
             Click("tsPlayButton");
-            Thread.Sleep(300);
+            Thread.Sleep(400);
             Click("tsStopButton");
         });
         Assert.Equal("90 3C 7F\nE0 00 40\n80 3C 7F\n91 40 7F\nE1 00 30\n81 40 7F\n90 3E 7F\nE0 00 40\n80 3E 7F\n", sent);

@@ -69,7 +69,6 @@ public class MidiTests
         manager.StartAccurate();
         Thread.Sleep(300);
         manager.StopAccurate();
-        Thread.Sleep(100);
         Assert.Equal(new[] { "on 0 60 64", "off 0 60 64" }, calls);
         Assert.False(finished);
     }
@@ -80,8 +79,6 @@ public class MidiTests
         List<string> calls = new List<string>();
         Song song = RecordingSong(calls, 20, null, "C4:4/4", "D4:1/4");
         TickEventsManager manager = song[0].GetTheEventsManager();
-        DateTime start = DateTime.Now;
-        manager.AccurateTempo = 20;
         ManualResetEvent finished = new ManualResetEvent(false);
         manager.FinishedEvent += (s, e) => finished.Set();
         manager.StartAccurate();

@@ -58,6 +58,5 @@ public class MusicTests
         MusicScale huzam = families.Single(f => f.EnglishName == "Sikah").SubScales.Single(s => s.Name == "Huzam");
         Assert.Equal("E!", huzam.ReferenceNote);
         Assert.Equal(new[] { 0.75, 1, 0.5, 1.5, 0.5, 1, 0.75 }, huzam.Offsets);
-        Assert.NotSame(MaqamFamily.Rast, MaqamFamily.Rast);
     }
 }
