@@ -65,6 +65,7 @@ namespace SelnoVia.Music.Guido
 			GuidoCloseFactory(nf->m);
 			FreeNative(nf);
 			nf = null;
+			bmp?.Dispose();
 		}
 
 		/// <summary>

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace SelnoVia.Music.Guido
 {
@@ -44,6 +45,7 @@ namespace SelnoVia.Music.Guido
 		{
 			public GuidoMusic Music;
 			public int WholesPerLine, LinesPerPage;
+			public IntPtr Hbitmap;   // the last page handed out
 
 			public int LineOf(GuidoEvent e)
 			{
@@ -92,7 +94,23 @@ namespace SelnoVia.Music.Guido
 
 		private static unsafe void GuidoCloseFactory(void* factory) { GuidoFree((uint)factory); }
 		private static unsafe void GuidoFreeAR(void* music) { GuidoFree((uint)music); }
-		private static void GuidoFreeGR(uint score) { GuidoFree(score); }
+		// Under Mono an HBITMAP is a GDI+ image of its own.
+		[DllImport("gdiplus.dll")]
+		private static extern int GdipDisposeImage(IntPtr image);
+
+		private static void GuidoFreeHbitmap(GuidoLayout layout)
+		{
+			if (layout.Hbitmap != IntPtr.Zero)
+				GdipDisposeImage(layout.Hbitmap);
+			layout.Hbitmap = IntPtr.Zero;
+		}
+
+		private static void GuidoFreeGR(uint score)
+		{
+			if (score != 0)
+				GuidoFreeHbitmap(Guido<GuidoLayout>(score));
+			GuidoFree(score);
+		}
 
 		private static unsafe void GuidoFactoryOpenMusic(void* factory)
 		{
@@ -200,7 +218,10 @@ namespace SelnoVia.Music.Guido
 				g.TranslateTransform(-scrollx, -scrolly);
 				using (Font font = new Font(family, 12, GraphicsUnit.Pixel))
 					GuidoDraw(g, font, layout, page);
-				return bitmap.GetHbitmap();
+				// The page handed out before has been read by now.
+				GuidoFreeHbitmap(layout);
+				layout.Hbitmap = bitmap.GetHbitmap();
+				return layout.Hbitmap;
 			}
 		}
 
