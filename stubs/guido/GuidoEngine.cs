@@ -207,12 +207,16 @@ namespace SelnoVia.Music.Guido
 			using (PrivateFontCollection fonts = new PrivateFontCollection())
 			{
 				FontFamily family = FontFamily.GenericSansSerif;
-				try
+				// Only the factory made with a font file has one to load; one that does not load is passed over.
+				if (FontFile != null)
 				{
-					fonts.AddFontFile(FontFile);
-					family = fonts.Families[0];
+					try
+					{
+						fonts.AddFontFile(FontFile);
+						family = fonts.Families[0];
+					}
+					catch (Exception) { }
 				}
-				catch (Exception) { }
 				g.Clear(Color.White);
 				g.ScaleTransform((float)width / factory->width, (float)width / factory->width);
 				g.TranslateTransform(-scrollx, -scrolly);
