@@ -44,9 +44,10 @@ public class EditorTests : IDisposable
         return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
-    private void Click(string item)
+    private void Click(string item, NoteEditor editor = null)
     {
-        object control = Editor.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Editor);
+        editor = editor ?? Editor;
+        object control = editor.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
         if (control is ToolStripItem)
             ((ToolStripItem)control).PerformClick();
         else
@@ -189,6 +190,46 @@ public class EditorTests : IDisposable
         Assert.Equal(new[] { "C4:1/4", "E4:1/4" }, Notes);
         Assert.Equal(new[] { "C 1/4", "E 1/4" }, Rows);
         Assert.True(Editor.NotesListView.Items[1].Selected);
+    }
+
+    [Fact]
+    public void RemovingARowOfAChordOrAfterItRemovesThatNote()
+    {
+        Song song = Song.SongFromMML("C4:1/4 E4:1/4 G4:1/2 F4:1/4");
+        Chord chord = new Chord();
+        chord.Add((Note)song[0][1]);
+        chord.Add((Note)song[0][2]);
+        song[0][1] = chord;
+        song[0].RemoveAt(2);
+        Editor.UpdateCurrentSong(song);
+        Assert.Equal(new[] { "C 1/4", "> E 1/4", "> G 1/2", "F 1/4" }, Rows);
+        Select(3);
+        Click("toolStripButton4");
+        Select(1);
+        Click("toolStripButton4");
+        Assert.Equal(new[] { "C 1/4", "> G 1/2" }, Rows);
+        Assert.Same(chord, Voice[1]);
+        Assert.Equal("G4:1/2", chord.Single().ToString());
+        Select(1);
+        Click("toolStripButton4");
+        Assert.Equal(new[] { "C4:1/4" }, Notes);
+    }
+
+    [Fact]
+    public void AnEditorWithoutASongTakesNoNoteTempoOrPageUntilOneIsSet()
+    {
+        using (Form form = new Form())
+        {
+            NoteEditor editor = new NoteEditor();
+            form.Controls.Add(editor);
+            form.Show();
+            Assert.False(Field<ToolStripButton>(editor, "AddNoteToolStripButton").Enabled);
+            Field<NumericUpDown>(editor, "numTempo").Value = 60;
+            Click("cmdPageUp", editor);
+            editor.MakeNewSong();
+            Click("AddNoteToolStripButton", editor);
+            Assert.Equal(1, editor.NotesListView.Items.Count);
+        }
     }
 
     [Fact]

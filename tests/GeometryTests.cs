@@ -37,6 +37,25 @@ public class GeometryTests
     }
 
     [Fact]
+    public void CurvilinearVectorsScaleAddAndSubtractAsVectors()
+    {
+        AssertCoordinates(GeneralVector.Spherical(2, Math.PI / 3, Math.PI / 4).Scale(3), 6, Math.PI / 3, Math.PI / 4);
+        AssertCoordinates(GeneralVector.Cylindrical(1, Math.PI / 2, 2) * 3, 3, Math.PI / 2, 6);
+        AssertCoordinates(GeneralVector.Cylindrical(3, Math.PI / 2, 6) / 3, 1, Math.PI / 2, 2);
+        GeneralVector x = GeneralVector.Spherical(1, Math.PI / 2, 0), y = GeneralVector.Spherical(1, Math.PI / 2, Math.PI / 2);
+        AssertCoordinates(x + y, Math.Sqrt(2), Math.PI / 2, Math.PI / 4);
+        AssertCoordinates(y - x, Math.Sqrt(2), Math.PI / 2, 3 * Math.PI / 4);
+        Assert.Same(CoordinateSystems.SphericalCoordinates, (y - x).CoordinateSystem);
+    }
+
+    private static void AssertCoordinates(GeneralVector v, double x1, double x2, double x3)
+    {
+        Assert.Equal(x1, v.X1, 12);
+        Assert.Equal(x2, v.X2, 12);
+        Assert.Equal(x3, v.X3, 12);
+    }
+
+    [Fact]
     public void ParabolicCylindricalCoordinatesRoundTrip()
     {
         ParabolicCylindricalSystem system = new ParabolicCylindricalSystem();

@@ -15,6 +15,8 @@ public class MusicTests
             synth.NoteOn(0, 60);
             synth.PitchBend(0, 48);
             synth.NoteOff(0, 60);
+            // The using block disposes it once more.
+            synth.Dispose();
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using SelnoVia.Music;
 using SelnoVia.Music.Guido;
@@ -271,6 +272,7 @@ namespace ZenroviaControls
 			// AddNoteToolStripButton
 			// 
 			AddNoteToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			AddNoteToolStripButton.Enabled = false;
 			AddNoteToolStripButton.Image = (Image)resources.GetObject("AddNoteToolStripButton.Image");
 			AddNoteToolStripButton.ImageTransparentColor = Color.Magenta;
 			AddNoteToolStripButton.Name = "AddNoteToolStripButton";
@@ -297,6 +299,7 @@ namespace ZenroviaControls
 			// AddChordToolStripButton
 			// 
 			AddChordToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			AddChordToolStripButton.Enabled = false;
 			AddChordToolStripButton.Image = (Image)resources.GetObject("AddChordToolStripButton.Image");
 			AddChordToolStripButton.ImageTransparentColor = Color.Magenta;
 			AddChordToolStripButton.Name = "AddChordToolStripButton";
@@ -983,6 +986,8 @@ namespace ZenroviaControls
 			// View state starts fresh for each song: page 1, zoom 1, scrolled to the top left.
 			ScorePage = 1;
 			Zoom = 1;
+			Scroll_hScrollBar.Maximum = Zoom;
+			Scroll_vScrollBar.Maximum = Zoom;
 			Scroll_hScrollBar.Value = 0;
 			Scroll_vScrollBar.Value = 0;
 			if (song != null)
@@ -991,6 +996,8 @@ namespace ZenroviaControls
 				ControlCurrentSong.StopProcedure = StopNote;
 				tsPlayButton.Enabled = true;
 				tsStopButton.Enabled = false;
+				AddNoteToolStripButton.Enabled = true;
+				AddChordToolStripButton.Enabled = true;
 				RefreshSongListView();
 				RefreshScoreView(true);
 			}
@@ -998,6 +1005,8 @@ namespace ZenroviaControls
 			{
 				tsPlayButton.Enabled = false;
 				tsStopButton.Enabled = false;
+				AddNoteToolStripButton.Enabled = false;
+				AddChordToolStripButton.Enabled = false;
 				NotesListView.Items.Clear();
 				ScoresPictureBox.Image = null;
 			}
@@ -1200,8 +1209,8 @@ namespace ZenroviaControls
 		private void cmdPageUp_Click(object sender, EventArgs e)
 		{
 			ScorePage++;
-			// Clamped to the page count of the last prepared score.
-			if (ScorePage > CurrentScore.PagesCount)
+			// Clamped to the page count of the last prepared score, once there is one.
+			if (CurrentScore != null && ScorePage > CurrentScore.PagesCount)
 			{
 				ScorePage = CurrentScore.PagesCount;
 			}
@@ -1284,7 +1293,10 @@ namespace ZenroviaControls
 		private void numTempo_ValueChanged(object sender, EventArgs e)
 		{
 			// Also applies the new tempo to playback already running.
-			ProgramSong.Tempo = (int)numTempo.Value;
+			if (ProgramSong != null)
+			{
+				ProgramSong.Tempo = (int)numTempo.Value;
+			}
 			if (PlayManager != null)
 			{
 				PlayManager.AccurateTempo = (int)numTempo.Value;
@@ -1296,8 +1308,17 @@ namespace ZenroviaControls
 			if (NotesListView.SelectedIndices.Count >= 1)
 			{
 				int num = NotesListView.SelectedIndices[0];
+				Note note = (Note)NotesListView.Items[num].Tag;
 				NotesListView.Items.RemoveAt(num);
-				CurrentVoice.RemoveAt(num);
+				// A chord's notes have a row each, so the row's note is looked up in the voice: a
+				// chord's note leaves its chord, and the chord leaves the voice with its last note.
+				int index = CurrentVoice.AllNotes.ToList().FindIndex(item => item == note || (item is Chord && ((Chord)item).Contains(note)));
+				Chord chord = CurrentVoice[index] as Chord;
+				chord?.Remove(note);
+				if (chord == null || !chord.Any())
+				{
+					CurrentVoice.RemoveAt(index);
+				}
 				RefreshScoreView(true);
 				// Removing the first row leaves nothing selected. Otherwise the row now at the
 				// same index is selected, or the new last row if the removed row was the last one.
@@ -1489,7 +1510,12 @@ namespace ZenroviaControls
 			// Tempo and key come from the edited song so the preview sounds like it.
 			song.Tempo = ProgramSong.Tempo;
 			song[0].Key = ProgramSong[0].Key;
-			// Replaces PlayManager, so the Stop button and tempo changes act on this preview.
+			// Replaces PlayManager, so the Stop button and tempo changes act on this preview; the
+			// play it replaces is stopped first.
+			if (PlayManager != null)
+			{
+				PlayManager.StopAccurate();
+			}
 			PlayManager = song[0].GetTheEventsManager();
 			PlayManager.FinishedEvent += PlayManager_FinishedEvent;
 			PlayManager.StartAccurate();

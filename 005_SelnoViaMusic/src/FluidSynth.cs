@@ -31,6 +31,7 @@ namespace SelnoVia.Music
       // The final 1 asks FluidSynth to reset presets on all channels, so they pick up instruments
       // from the new font.
       int id = Module1.fluid_synth_sfload(synth, (sbyte*)test.ToPointer(), 1);
+      Marshal.FreeHGlobal(test);
       LoadedFontId = id;
 
       //Only if font is loaded
@@ -42,7 +43,10 @@ namespace SelnoVia.Music
       else
       {
         // No audio driver is created without a font, and the note and program methods refuse to
-        // run while LoadedFontId is not positive.
+        // run while LoadedFontId is not positive. No instance is returned to dispose, so the
+        // synthesizer and settings are freed here.
+        Module1.delete_fluid_synth(synth);
+        Module1.delete_fluid_settings(settings);
         throw new Exception("Couldn't load sound font");
       }
     }
@@ -143,6 +147,11 @@ namespace SelnoVia.Music
     [HandleProcessCorruptedStateExceptions]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)]bool t)
     {
+      // A second Dispose finds the synthesizer cleared and frees nothing again.
+      if (synth == null)
+      {
+        return;
+      }
       if (t)
       {
         // The driver goes first because it pulls audio from the synthesizer, and the settings go
@@ -160,6 +169,9 @@ namespace SelnoVia.Music
       {
         ReleaseNativeResources();
       }
+      adriver = null;
+      synth = null;
+      settings = null;
     }
 
     #region IDisposable Members

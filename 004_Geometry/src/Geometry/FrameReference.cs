@@ -28,12 +28,12 @@ namespace Geometry
 		
 			// The old parent is read before it is overwritten so the reference can be removed from
 			// it afterwards. A name already among this frame's children makes Add throw
-			// ArgumentException.
+			// ArgumentException before the reference is changed.
 			FrameReference parent = reference._ParentReference;
 			
+			this._ChildReferences.Add(reference._Name, reference);
 			reference._ReferenceLocation = GeneralVector.Cartesian(x, y, z);
 			reference._ParentReference = this;
-			this._ChildReferences.Add(reference._Name, reference);
 			
 			if(parent != null)
 			{

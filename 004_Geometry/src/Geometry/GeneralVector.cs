@@ -166,14 +166,15 @@ namespace Geometry
         /// <returns></returns>
         public GeneralVector Scale(double sc)
         {
-            // This multiplies the stored coordinates as they are, in the vector's own system.
-            // Spherical(2, θ, φ).Scale(3) gives (6, 3θ, 3φ).
-            GeneralVector newVector = ClonePoint();
+            // This multiplies the Cartesian coordinates and converts back to the vector's own
+            // system. Spherical(2, θ, φ).Scale(3) gives (6, θ, φ).
+            GeneralVector newVector = ClonePoint(CoordinateSystems.CartesianCoordinates);
 
             newVector.X1 *= sc;
             newVector.X2 *= sc;
             newVector.X3 *= sc;
 
+            newVector.CoordinateSystem = CoordinateSystem;
             return newVector;
         }
 
@@ -241,18 +242,19 @@ namespace Geometry
         /// <returns></returns>
         public static GeneralVector Add(GeneralVector leftPoint, GeneralVector rightPoint)
         {
-            // The right operand is converted into the left operand's system, and then the stored
-            // coordinates are added there. The result keeps the left system, so a + b and b + a
+            // Both operands are converted into Cartesian, added there, and the sum is converted
+            // into the left operand's system. The result keeps the left system, so a + b and b + a
             // may differ in system. Cartesian(1,0,0) + Spherical(1, π/2, π/2) gives about (1,1,0).
             GeneralVector tmpPoint = rightPoint.ClonePoint();
-            tmpPoint.CoordinateSystem = leftPoint.CoordinateSystem;
+            tmpPoint.CoordinateSystem = CoordinateSystems.CartesianCoordinates;
 
-            GeneralVector leftClone = leftPoint.ClonePoint();
+            GeneralVector leftClone = leftPoint.ClonePoint(CoordinateSystems.CartesianCoordinates);
 
             leftClone.X1 += tmpPoint.X1;
             leftClone.X2 += tmpPoint.X2;
             leftClone.X3 += tmpPoint.X3;
 
+            leftClone.CoordinateSystem = leftPoint.CoordinateSystem;
             return leftClone;
         }
 
@@ -264,17 +266,18 @@ namespace Geometry
         /// <returns></returns>
         public static GeneralVector Subtract(GeneralVector leftPoint, GeneralVector rightPoint)
         {
-            // This mirrors Add. The difference is taken coordinate by coordinate in the left
-            // operand's system, and the result stays in that system.
+            // This mirrors Add. The difference is taken in Cartesian, and the result is converted
+            // into the left operand's system.
             GeneralVector tmpPoint = rightPoint.ClonePoint();
-            tmpPoint.CoordinateSystem = leftPoint.CoordinateSystem;
+            tmpPoint.CoordinateSystem = CoordinateSystems.CartesianCoordinates;
 
-            GeneralVector leftClone = leftPoint.ClonePoint();
+            GeneralVector leftClone = leftPoint.ClonePoint(CoordinateSystems.CartesianCoordinates);
 
             leftClone.X1 -= tmpPoint.X1;
             leftClone.X2 -= tmpPoint.X2;
             leftClone.X3 -= tmpPoint.X3;
 
+            leftClone.CoordinateSystem = leftPoint.CoordinateSystem;
             return leftClone;
         }
 
@@ -308,15 +311,16 @@ namespace Geometry
         /// <returns></returns>
         public static GeneralVector operator *(GeneralVector point, double scalar)
         {
-            // The field is set directly, so no conversion happens. The stored coordinates are
-            // multiplied in the vector's own system, as in Scale.
+            // As in Scale, the Cartesian coordinates are multiplied and the product is converted
+            // back into the vector's own system.
+            GeneralVector cartesianPoint = point.ClonePoint(CoordinateSystems.CartesianCoordinates);
             return new GeneralVector()
             {
-                X1 = point.X1 * scalar,
-                X2 = point.X2 * scalar,
-                X3 = point.X3 * scalar,
-                _CoordinateSystem = point._CoordinateSystem
-            };
+                X1 = cartesianPoint.X1 * scalar,
+                X2 = cartesianPoint.X2 * scalar,
+                X3 = cartesianPoint.X3 * scalar,
+                _CoordinateSystem = CoordinateSystems.CartesianCoordinates
+            }.ClonePoint(point._CoordinateSystem);
         }
 
         /// <summary>
@@ -328,14 +332,15 @@ namespace Geometry
         public static GeneralVector operator /(GeneralVector point, double scalar)
         {
             // Dividing by 0 follows double arithmetic and gives infinities or NaN rather than an
-            // exception.
+            // exception. As in *, the division is done in Cartesian.
+            GeneralVector cartesianPoint = point.ClonePoint(CoordinateSystems.CartesianCoordinates);
             return new GeneralVector()
             {
-                X1 = point.X1 / scalar,
-                X2 = point.X2 / scalar,
-                X3 = point.X3 / scalar,
-                _CoordinateSystem = point._CoordinateSystem
-            };
+                X1 = cartesianPoint.X1 / scalar,
+                X2 = cartesianPoint.X2 / scalar,
+                X3 = cartesianPoint.X3 / scalar,
+                _CoordinateSystem = CoordinateSystems.CartesianCoordinates
+            }.ClonePoint(point._CoordinateSystem);
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace Instruments
             //secondarily, we want to calculate the angle between the z axis and p1, p2
             Vector3d axis = Vector3d.Cross(v1, v2);
             Vector3d t = Vector3d.Subtract(v1, v2);
-            double e = t.Length / 2d * TRACKBALLSIZE;
+            double e = t.Length / (2d * TRACKBALLSIZE);
             // Keeps Asin within its domain.
             if (e > 1)
                 e = 1;

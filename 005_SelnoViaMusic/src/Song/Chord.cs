@@ -16,6 +16,11 @@ namespace SelnoVia.Music.Song
       Notes.Add(note);
     }
 
+    public void Remove(Note note)
+    {
+      Notes.Remove(note);
+    }
+
     /// <summary>
     /// The first of the notes that last longest; the next item of the voice follows it.
     /// </summary>
