@@ -44,9 +44,8 @@ namespace SelnoVia.Music
       {
         // No audio driver is created without a font, and the note and program methods refuse to
         // run while LoadedFontId is not positive. No instance is returned to dispose, so the
-        // synthesizer and settings are freed here.
-        Module1.delete_fluid_synth(synth);
-        Module1.delete_fluid_settings(settings);
+        // native objects are freed here.
+        ReleaseNativeResources();
         throw new Exception("Couldn't load sound font");
       }
     }

@@ -311,16 +311,8 @@ namespace Geometry
         /// <returns></returns>
         public static GeneralVector operator *(GeneralVector point, double scalar)
         {
-            // As in Scale, the Cartesian coordinates are multiplied and the product is converted
-            // back into the vector's own system.
-            GeneralVector cartesianPoint = point.ClonePoint(CoordinateSystems.CartesianCoordinates);
-            return new GeneralVector()
-            {
-                X1 = cartesianPoint.X1 * scalar,
-                X2 = cartesianPoint.X2 * scalar,
-                X3 = cartesianPoint.X3 * scalar,
-                _CoordinateSystem = CoordinateSystems.CartesianCoordinates
-            }.ClonePoint(point._CoordinateSystem);
+            // The same as Scale: multiplied in Cartesian, returned in the vector's own system.
+            return point.Scale(scalar);
         }
 
         /// <summary>
@@ -332,7 +324,7 @@ namespace Geometry
         public static GeneralVector operator /(GeneralVector point, double scalar)
         {
             // Dividing by 0 follows double arithmetic and gives infinities or NaN rather than an
-            // exception. As in *, the division is done in Cartesian.
+            // exception. As in Scale, the division is done in Cartesian.
             GeneralVector cartesianPoint = point.ClonePoint(CoordinateSystems.CartesianCoordinates);
             return new GeneralVector()
             {
