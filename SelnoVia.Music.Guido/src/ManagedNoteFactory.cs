@@ -24,7 +24,7 @@ namespace SelnoVia.Music.Guido
 				{
 					if (!constructed)
 					{
-						FreeNative((void*)memory);
+						FreeNative(memory);
 					}
 				}
 				nf = created;
@@ -51,7 +51,7 @@ namespace SelnoVia.Music.Guido
 				{
 					if (!constructed)
 					{
-						FreeNative((void*)memory);
+						FreeNative(memory);
 					}
 				}
 				nf = created;
@@ -61,7 +61,7 @@ namespace SelnoVia.Music.Guido
 
 		~ManagedNoteFactory()
 		{
-			sg();
+			ReleaseOnFinalize();
 		}
 
 		public void BeginRender() 
@@ -69,11 +69,10 @@ namespace SelnoVia.Music.Guido
 			unsafe
 			{
 				Tags = 0;
-				NoteFactory* ptr = this.nf;
-				ManagedNoteFactory.GuidoFactoryOpenMusic(ptr->m);
+				ManagedNoteFactory.GuidoFactoryOpenMusic(nf->musicFactory);
 				// This flag lets EndRender close the music only once; a second EndRender, or one
 				// without BeginRender, does nothing.
-				ptr->i = 1;
+				nf->musicOpen = 1;
 			}
 		}
 
@@ -81,13 +80,12 @@ namespace SelnoVia.Music.Guido
 		{
 			unsafe
 			{
-				NoteFactory* ptr = nf;
-				if (ptr->i!=0)
+				if (nf->musicOpen!=0)
 				{
 					// The closed music result is kept on the factory so later page rendering can
 					// use it.
-					ptr->l = ManagedNoteFactory.GuidoFactoryCloseMusic(ptr->m);
-					ptr->i=0;
+					nf->music = ManagedNoteFactory.GuidoFactoryCloseMusic(nf->musicFactory);
+					nf->musicOpen=0;
 				}
 			}
 		}
@@ -95,14 +93,14 @@ namespace SelnoVia.Music.Guido
 		public System.Drawing.Image GetPage(int scrollx, int scrolly, int Width, int Height, int Page){
 			unsafe{
 				// Each call replaces bmp with a new image; the previous one is not disposed here.
-				bmp = System.Drawing.Image.FromHbitmap((IntPtr)(void*)GuidoGetPage(nf, scrollx, scrolly, Width, Height, Page));
+				bmp = System.Drawing.Image.FromHbitmap(GuidoGetPage(nf, scrollx, scrolly, Width, Height, Page));
 				return bmp;
 			}
 		}
 
 		public System.Drawing.Image GetPageForPrint(int Width, int Height, int Page){
 			unsafe{
-				bmp = System.Drawing.Image.FromHbitmap((IntPtr)(void*)GuidoGetPageForPrint(nf, Width, Height, Page));
+				bmp = System.Drawing.Image.FromHbitmap(GuidoGetPageForPrint(nf, Width, Height, Page));
 				return bmp;
 			}
 		}
@@ -111,28 +109,28 @@ namespace SelnoVia.Music.Guido
 		{
 			unsafe
 			{
-				ManagedNoteFactory.GuidoFactoryOpenVoice(nf->m);
+				ManagedNoteFactory.GuidoFactoryOpenVoice(nf->musicFactory);
 			}
 		}
 		public void EndVoice()
 		{
 			unsafe
 			{
-				ManagedNoteFactory.GuidoFactoryCloseVoice(nf->m);
+				ManagedNoteFactory.GuidoFactoryCloseVoice(nf->musicFactory);
 			}
 		}
 		public void BeginChord()
 		{
 			unsafe
 			{
-				ManagedNoteFactory.GuidoFactoryOpenChord(nf->m);
+				ManagedNoteFactory.GuidoFactoryOpenChord(nf->musicFactory);
 			}
 		}
 		public void EndChord()
 		{
 			unsafe
 			{
-				ManagedNoteFactory.GuidoFactoryCloseChord(nf->m);
+				ManagedNoteFactory.GuidoFactoryCloseChord(nf->musicFactory);
 			}
 		}
 
@@ -141,10 +139,9 @@ namespace SelnoVia.Music.Guido
 			get
 			{
 				unsafe{
-					uint score = (uint)(nf->score);
 					// With no score yet, the page count is zero and the native engine is never
 					// queried.
-					return score != 0 ? GuidoGetPageCount(score) : 0;
+					return nf->score != 0 ? GuidoGetPageCount(nf->score) : 0;
 				}
 			}
 		}
@@ -153,11 +150,11 @@ namespace SelnoVia.Music.Guido
 		{
 			if (disposing)
 			{
-				sh();
+				ReleaseNativeResources();
 			}
 			else
 			{
-				sh();
+				ReleaseNativeResources();
 			}
 		}
 
@@ -165,9 +162,9 @@ namespace SelnoVia.Music.Guido
 		private System.Drawing.Bitmap bmp;
 		private int Tags;
 
-		private void sg()
+		private void ReleaseOnFinalize()
 		{
-			sh();
+			ReleaseNativeResources();
 		}
 
 		public void Dispose()

@@ -9,11 +9,11 @@ namespace SelnoVia.Music.Guido
 	[StructLayout(LayoutKind.Sequential)]
 	internal unsafe struct NoteFactory
 	{
-		public void* m;       // the engine's factory (GuidoFactoryOpen writes it)
-		public void* l;       // the music it closed (EndRender)
-		public uint score;    // the music laid out on pages; 0 until a page is drawn
-		public int i;         // 1 while the music is open
-		public int width;     // the page size in pixels
+		public void* musicFactory;  // the engine's factory (GuidoFactoryOpen writes it)
+		public void* music;         // the music it closed (EndRender)
+		public uint score;          // the music laid out on pages; 0 until a page is drawn
+		public int musicOpen;       // 1 while the music is open
+		public int width;           // the page size in pixels
 		public int height;
 	}
 
@@ -56,13 +56,13 @@ namespace SelnoVia.Music.Guido
 		/// <summary>
 		/// Frees the engine's objects and the native state, once.
 		/// </summary>
-		private unsafe void sh()
+		private unsafe void ReleaseNativeResources()
 		{
 			if (nf == null)
 				return;
 			GuidoFreeGR(nf->score);
-			GuidoFreeAR(nf->l);
-			GuidoCloseFactory(nf->m);
+			GuidoFreeAR(nf->music);
+			GuidoCloseFactory(nf->musicFactory);
 			FreeNative(nf);
 			nf = null;
 			bmp?.Dispose();
@@ -75,10 +75,10 @@ namespace SelnoVia.Music.Guido
 		public unsafe void AddEvent(string name, int octave, int num, int den)
 		{
 			int shift = (name.Contains(">") ? 1 : 0) - (name.Contains("<") ? 1 : 0);
-			GuidoFactoryOpenEvent(nf->m, name.Replace("<", "").Replace(">", ""));
-			GuidoFactorySetOctave(nf->m, octave - NeutralOctave + shift);
-			GuidoFactorySetDuration(nf->m, num, den);
-			GuidoFactoryCloseEvent(nf->m);
+			GuidoFactoryOpenEvent(nf->musicFactory, name.Replace("<", "").Replace(">", ""));
+			GuidoFactorySetOctave(nf->musicFactory, octave - NeutralOctave + shift);
+			GuidoFactorySetDuration(nf->musicFactory, num, den);
+			GuidoFactoryCloseEvent(nf->musicFactory);
 		}
 
 		/// <summary>
@@ -87,7 +87,7 @@ namespace SelnoVia.Music.Guido
 		/// </summary>
 		public unsafe void MarkNote(int voice, int startNum, int startDen, int lengthNum, int lengthDen)
 		{
-			GuidoMarkVoice(nf->l, voice, startNum, startDen, lengthNum, lengthDen);
+			GuidoMarkVoice(nf->music, voice, startNum, startDen, lengthNum, lengthDen);
 		}
 
 		public unsafe int PageWidth

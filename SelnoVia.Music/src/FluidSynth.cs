@@ -23,22 +23,22 @@ namespace SelnoVia.Music
     public unsafe FluidSynth(String fontFile)
     {
       //Create the settings
-      settings = Module1.new_fluid_settings();
+      settings = NativeMethods.new_fluid_settings();
       //Create the fluid synthethizer
-      synth = Module1.new_fluid_synth(settings);
+      synth = NativeMethods.new_fluid_synth(settings);
       //Load the Sound Font File
-      IntPtr test = Marshal.StringToHGlobalAnsi(fontFile);
+      IntPtr nativeFontFile = Marshal.StringToHGlobalAnsi(fontFile);
       // The final 1 asks FluidSynth to reset presets on all channels, so they pick up instruments
       // from the new font.
-      int id = Module1.fluid_synth_sfload(synth, (sbyte*)test.ToPointer(), 1);
-      Marshal.FreeHGlobal(test);
+      int id = NativeMethods.fluid_synth_sfload(synth, (sbyte*)nativeFontFile.ToPointer(), 1);
+      Marshal.FreeHGlobal(nativeFontFile);
       LoadedFontId = id;
 
       //Only if font is loaded
       if (id > 0)
       {
         //Create the audio driver
-        adriver = Module1.new_fluid_audio_driver(settings, synth);
+        adriver = NativeMethods.new_fluid_audio_driver(settings, synth);
       }
       else
       {
@@ -66,7 +66,7 @@ namespace SelnoVia.Music
       }
 
       //Make sound on channel for specific key with specific velocity        
-      int res = Module1.fluid_synth_noteon(synth, channel, key, velocity);
+      int res = NativeMethods.fluid_synth_noteon(synth, channel, key, velocity);
 
       //Check for errors     
       if (res != 0)
@@ -94,7 +94,7 @@ namespace SelnoVia.Music
         throw new Exception("Sound font is not loaded");
       }
 
-      Module1.fluid_synth_noteoff(synth, channel, key);
+      NativeMethods.fluid_synth_noteoff(synth, channel, key);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ namespace SelnoVia.Music
 
       // Scales 0..127 onto FluidSynth's 0..16383 bend range, where 8192 is centre: 64 gives 8192
       // (no bend) and 127 gives 16256.
-      Module1.fluid_synth_pitch_bend(synth, channel, value * 128);
+      NativeMethods.fluid_synth_pitch_bend(synth, channel, value * 128);
     }
 
     /// <summary>
@@ -128,41 +128,41 @@ namespace SelnoVia.Music
         throw new Exception("Sound font is not loaded");
       }
 
-      Module1.fluid_synth_program_change(synth, channel, program);
+      NativeMethods.fluid_synth_program_change(synth, channel, program);
     }
 
     private unsafe void ReleaseNativeResources()
     {
       if (LoadedFontId != 0)
       {
-        Module1.delete_fluid_audio_driver(adriver);
+        NativeMethods.delete_fluid_audio_driver(adriver);
       }
 
       //Direct destruction, for safety purpose
-      Module1.delete_fluid_synth(synth);
-      Module1.delete_fluid_settings(settings);
+      NativeMethods.delete_fluid_synth(synth);
+      NativeMethods.delete_fluid_settings(settings);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)]bool t)
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
     {
       // A second Dispose finds the synthesizer cleared and frees nothing again.
       if (synth == null)
       {
         return;
       }
-      if (t)
+      if (disposing)
       {
         // The driver goes first because it pulls audio from the synthesizer, and the settings go
         // last because both were created from them.
         if (LoadedFontId != 0)
         {
-          Module1.delete_fluid_audio_driver(adriver);
+          NativeMethods.delete_fluid_audio_driver(adriver);
         }
 
         //Direct destruction, for safety purpose
-        Module1.delete_fluid_synth(synth);
-        Module1.delete_fluid_settings(settings);
+        NativeMethods.delete_fluid_synth(synth);
+        NativeMethods.delete_fluid_settings(settings);
       }
       else
       {

@@ -193,7 +193,7 @@ namespace SelnoVia.Music.Guido
 		{
 			if (factory->score == 0)
 			{
-				GuidoMusic music = Guido<GuidoMusic>(factory->l);
+				GuidoMusic music = Guido<GuidoMusic>(factory->music);
 				factory->score = GuidoNew(new GuidoLayout
 				{
 					Music = music,

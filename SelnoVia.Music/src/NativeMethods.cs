@@ -10,7 +10,7 @@ namespace SelnoVia.Music
   /// <summary>
   /// The FluidSynth C library calls that FluidSynth makes.
   /// </summary>
-  internal static unsafe class Module1
+  internal static unsafe class NativeMethods
   {
     private const string Library = "libfluidsynth.so.3";
 
