@@ -15,13 +15,13 @@ namespace SelnoVia.Music.ScoreGraphics {
         if (n.Length == 2) {
           // A two-character name is a tone letter plus an accidental; a one-character name was
           // given the key's accidental just above.
-          char acessory = n.ToCharArray()[1];
+          char accessory = n.ToCharArray()[1];
           // Only '<' or '>' suffixes get the key accidental inserted after the letter, e.g. "f<"
           // with key "#" becomes "f#<".
-          if (acessory == '<' || acessory == '>') {
-            char[] mofs = n.ToCharArray();
-            if (thisVoice.ToneKeys.ContainsKey(mofs[0].ToString())) {
-              n = n.Insert(1, thisVoice.ToneKeys[mofs[0].ToString()]);
+          if (accessory == '<' || accessory == '>') {
+            char[] nameChars = n.ToCharArray();
+            if (thisVoice.ToneKeys.ContainsKey(nameChars[0].ToString())) {
+              n = n.Insert(1, thisVoice.ToneKeys[nameChars[0].ToString()]);
             }
           }
         }

@@ -53,7 +53,6 @@ namespace Zenrovia
 
             PitchBend pb = new PitchBend();
             pb.Channel = chan;
-            pb.Channel = chan;
             pb.LSB = 0;
             // LSB 0 leaves 7-bit resolution; SemiTone goes straight into MSB.
             pb.MSB = (byte)nd.SemiTone;

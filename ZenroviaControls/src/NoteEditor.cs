@@ -925,7 +925,6 @@ namespace ZenroviaControls
 				MidiOutDevice.Send(noteOn.Status, noteOn.NoteNumber, noteOn.Velocity);
 				SelnoVia.Music.Midi.Messages.Channel.PitchBend pitchBend = new SelnoVia.Music.Midi.Messages.Channel.PitchBend();
 				pitchBend.Channel = channel;
-				pitchBend.Channel = channel;
 				pitchBend.LSB = 0;
 				// The bend is sent after NoteOn and only its MSB is set, giving 128 steps. For
 				// example, SemiTone 64 leaves the pitch unchanged.
@@ -1064,7 +1063,7 @@ namespace ZenroviaControls
 			if (ProgramSong != null)
 			{
 				// The score shown stays prepared for paging; the one it replaces is disposed below.
-				ManagedNoteFactory managedNoteFactory = CurrentScore;
+				ManagedNoteFactory previousScore = CurrentScore;
 				CurrentScore = ProgramSong.PrepareScores();
 				try
 				{
@@ -1074,15 +1073,15 @@ namespace ZenroviaControls
 					// start 3/8 and length 1/2. A chord counts as its longest note.
 					if (NotesListView.SelectedIndices.Count >= 1)
 					{
-						int num = NotesListView.SelectedIndices[0];
-						SelnoVia.Music.Fraction init = new SelnoVia.Music.Fraction(0, 1);
-						SelnoVia.Music.Fraction init2 = new SelnoVia.Music.Fraction(0, 1);
+						int firstSelected = NotesListView.SelectedIndices[0];
+						SelnoVia.Music.Fraction start = new SelnoVia.Music.Fraction(0, 1);
+						SelnoVia.Music.Fraction length = new SelnoVia.Music.Fraction(0, 1);
 						int i = 0;
 						Note note = null;
-						for (; i < num; i++)
+						for (; i < firstSelected; i++)
 						{
 							IVoiceNote tag = (IVoiceNote)NotesListView.Items[i].Tag;
-							if (((object)tag).GetType() == typeof(Chord))
+							if (tag.GetType() == typeof(Chord))
 							{
 								note = ((Chord)tag).LongestNote;
 							}
@@ -1090,26 +1089,24 @@ namespace ZenroviaControls
 							{
 								note = (Note)tag;
 							}
-							SelnoVia.Music.Fraction fraction = new SelnoVia.Music.Fraction(note.DurationNumerator, note.DurationDenominator);
-							init += fraction;
+							start += new SelnoVia.Music.Fraction(note.DurationNumerator, note.DurationDenominator);
 						}
 						foreach (ListViewItem selectedItem in NotesListView.SelectedItems)
 						{
-							IVoiceNote tag2 = (IVoiceNote)selectedItem.Tag;
-							if (((object)tag2).GetType() == typeof(Chord))
+							IVoiceNote tag = (IVoiceNote)selectedItem.Tag;
+							if (tag.GetType() == typeof(Chord))
 							{
-								note = ((Chord)tag2).LongestNote;
+								note = ((Chord)tag).LongestNote;
 							}
 							else
 							{
-								note = (Note)tag2;
+								note = (Note)tag;
 							}
-							SelnoVia.Music.Fraction fraction2 = new SelnoVia.Music.Fraction(note.DurationNumerator, note.DurationDenominator);
-							init2 += fraction2;
+							length += new SelnoVia.Music.Fraction(note.DurationNumerator, note.DurationDenominator);
 						}
 						if (note != null)
 						{
-							CurrentScore.MarkNote(1, init.num, init.den, init2.num, init2.den);
+							CurrentScore.MarkNote(1, start.num, start.den, length.num, length.den);
 						}
 					}
 					// Scroll positions step by a third of a page. For example, with PageWidth 900
@@ -1123,9 +1120,9 @@ namespace ZenroviaControls
 				}
 				finally
 				{
-					if (managedNoteFactory != null)
+					if (previousScore != null)
 					{
-						((IDisposable)managedNoteFactory).Dispose();
+						previousScore.Dispose();
 					}
 				}
 				// NumericUpDown rejects values outside 20–600, so the song tempo must stay in that
@@ -1148,24 +1145,24 @@ namespace ZenroviaControls
 			NotesListView.Items.Clear();
 			// Rows are flat: each chord member gets its own row, prefixed "> ", after the chord's
 			// place in the voice.
-			foreach (IVoiceNote allNote in CurrentVoice.AllNotes)
+			foreach (IVoiceNote voiceNote in CurrentVoice.AllNotes)
 			{
-				if (allNote is Note)
+				if (voiceNote is Note)
 				{
-					ListViewItem listViewItem = new ListViewItem(((Note)allNote).Tone);
-					listViewItem.SubItems.Add(((Note)allNote).Duration);
-					listViewItem.Tag = allNote;
+					ListViewItem listViewItem = new ListViewItem(((Note)voiceNote).Tone);
+					listViewItem.SubItems.Add(((Note)voiceNote).Duration);
+					listViewItem.Tag = voiceNote;
 					NotesListView.Items.Add(listViewItem);
 				}
-				if (allNote is Chord)
+				if (voiceNote is Chord)
 				{
-					Chord chord = (Chord)allNote;
+					Chord chord = (Chord)voiceNote;
 					foreach (Note item in chord)
 					{
-						ListViewItem listViewItem2 = new ListViewItem("> " + item.Tone);
-						listViewItem2.SubItems.Add(item.Duration);
-						listViewItem2.Tag = item;
-						NotesListView.Items.Add(listViewItem2);
+						ListViewItem listViewItem = new ListViewItem("> " + item.Tone);
+						listViewItem.SubItems.Add(item.Duration);
+						listViewItem.Tag = item;
+						NotesListView.Items.Add(listViewItem);
 					}
 				}
 			}
@@ -1307,9 +1304,9 @@ namespace ZenroviaControls
 		{
 			if (NotesListView.SelectedIndices.Count >= 1)
 			{
-				int num = NotesListView.SelectedIndices[0];
-				Note note = (Note)NotesListView.Items[num].Tag;
-				NotesListView.Items.RemoveAt(num);
+				int row = NotesListView.SelectedIndices[0];
+				Note note = (Note)NotesListView.Items[row].Tag;
+				NotesListView.Items.RemoveAt(row);
 				// A chord's notes have a row each, so the row's note is looked up in the voice: a
 				// chord's note leaves its chord, and the chord leaves the voice with its last note.
 				int index = CurrentVoice.AllNotes.ToList().FindIndex(item => item == note || (item is Chord && ((Chord)item).Contains(note)));
@@ -1322,17 +1319,17 @@ namespace ZenroviaControls
 				RefreshScoreView(true);
 				// Removing the first row leaves nothing selected. Otherwise the row now at the
 				// same index is selected, or the new last row if the removed row was the last one.
-				if (num == 0)
+				if (row == 0)
 				{
 					NoteProperties.CurrentNote = null;
 				}
-				else if (num >= NotesListView.Items.Count)
+				else if (row >= NotesListView.Items.Count)
 				{
-					NotesListView.Items[num - 1].Selected = true;
+					NotesListView.Items[row - 1].Selected = true;
 				}
 				else
 				{
-					NotesListView.Items[num].Selected = true;
+					NotesListView.Items[row].Selected = true;
 				}
 			}
 		}
@@ -1341,22 +1338,22 @@ namespace ZenroviaControls
 		{
 			if (NotesListView.SelectedIndices.Count >= 1)
 			{
-				int num = NotesListView.SelectedIndices[0];
-				if (num != 0)
+				int row = NotesListView.SelectedIndices[0];
+				if (row != 0)
 				{
 					// Swaps the items in the voice first, then rewrites both rows in place so the
 					// row order matches the voice.
-					IVoiceNote value = CurrentVoice[num - 1];
-					CurrentVoice[num - 1] = CurrentVoice[num];
-					CurrentVoice[num] = value;
-					NotesListView.Items[num - 1].Text = ((Note)CurrentVoice[num - 1]).Tone;
-					NotesListView.Items[num - 1].SubItems[1].Text = ((Note)CurrentVoice[num - 1]).Duration;
-					NotesListView.Items[num - 1].Tag = (Note)CurrentVoice[num - 1];
-					NotesListView.Items[num].Text = ((Note)CurrentVoice[num]).Tone;
-					NotesListView.Items[num].SubItems[1].Text = ((Note)CurrentVoice[num]).Duration;
-					NotesListView.Items[num].Tag = (Note)CurrentVoice[num];
-					NotesListView.Items[num].Selected = false;
-					NotesListView.Items[num - 1].Selected = true;
+					IVoiceNote value = CurrentVoice[row - 1];
+					CurrentVoice[row - 1] = CurrentVoice[row];
+					CurrentVoice[row] = value;
+					NotesListView.Items[row - 1].Text = ((Note)CurrentVoice[row - 1]).Tone;
+					NotesListView.Items[row - 1].SubItems[1].Text = ((Note)CurrentVoice[row - 1]).Duration;
+					NotesListView.Items[row - 1].Tag = CurrentVoice[row - 1];
+					NotesListView.Items[row].Text = ((Note)CurrentVoice[row]).Tone;
+					NotesListView.Items[row].SubItems[1].Text = ((Note)CurrentVoice[row]).Duration;
+					NotesListView.Items[row].Tag = CurrentVoice[row];
+					NotesListView.Items[row].Selected = false;
+					NotesListView.Items[row - 1].Selected = true;
 					RefreshScoreView(true);
 				}
 			}
@@ -1366,21 +1363,21 @@ namespace ZenroviaControls
 		{
 			if (NotesListView.SelectedIndices.Count >= 1)
 			{
-				int num = NotesListView.SelectedIndices[0];
-				if (num != NotesListView.Items.Count - 1)
+				int row = NotesListView.SelectedIndices[0];
+				if (row != NotesListView.Items.Count - 1)
 				{
 					// Same as NoteUp but with the following item. The last row cannot move down.
-					IVoiceNote value = CurrentVoice[num + 1];
-					CurrentVoice[num + 1] = CurrentVoice[num];
-					CurrentVoice[num] = value;
-					NotesListView.Items[num + 1].Text = ((Note)CurrentVoice[num + 1]).Tone;
-					NotesListView.Items[num + 1].SubItems[1].Text = ((Note)CurrentVoice[num + 1]).Duration;
-					NotesListView.Items[num + 1].Tag = (Note)CurrentVoice[num + 1];
-					NotesListView.Items[num].Text = ((Note)CurrentVoice[num]).Tone;
-					NotesListView.Items[num].SubItems[1].Text = ((Note)CurrentVoice[num]).Duration;
-					NotesListView.Items[num].Tag = (Note)CurrentVoice[num];
-					NotesListView.Items[num].Selected = false;
-					NotesListView.Items[num + 1].Selected = true;
+					IVoiceNote value = CurrentVoice[row + 1];
+					CurrentVoice[row + 1] = CurrentVoice[row];
+					CurrentVoice[row] = value;
+					NotesListView.Items[row + 1].Text = ((Note)CurrentVoice[row + 1]).Tone;
+					NotesListView.Items[row + 1].SubItems[1].Text = ((Note)CurrentVoice[row + 1]).Duration;
+					NotesListView.Items[row + 1].Tag = CurrentVoice[row + 1];
+					NotesListView.Items[row].Text = ((Note)CurrentVoice[row]).Tone;
+					NotesListView.Items[row].SubItems[1].Text = ((Note)CurrentVoice[row]).Duration;
+					NotesListView.Items[row].Tag = CurrentVoice[row];
+					NotesListView.Items[row].Selected = false;
+					NotesListView.Items[row + 1].Selected = true;
 					RefreshScoreView(true);
 				}
 			}
@@ -1452,9 +1449,9 @@ namespace ZenroviaControls
 			NoteProperties.CurrentNote = null;
 			// The combo offers 2 to 16. Each member is a separate note made from the current
 			// editor settings.
-			int num = int.Parse(NoteCountToolStripComboBox.SelectedItem.ToString());
+			int noteCount = int.Parse(NoteCountToolStripComboBox.SelectedItem.ToString());
 			Chord chord = new Chord();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < noteCount; i++)
 			{
 				Note note = NoteProperties.GetNewNote();
 				chord.Add(note);
